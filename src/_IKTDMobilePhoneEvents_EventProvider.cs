@@ -38,6 +38,38 @@ namespace ZalnoRio {
             // The cast throws if the object does not implement IConnectionPointContainer.
             m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)connectionPointContainer;
         }
+        public event System.Action OnMessage {
+            add {
+                if (m_ConnectionPoint == null) {
+                    Init();
+                }
+                _IKTDMobilePhoneEvents_SinkHelper helper = new _IKTDMobilePhoneEvents_SinkHelper();
+                helper.m_OnMessageDelegate = value;
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
+                m_aEventSinkHelpers.Add(helper);
+            }
+            remove {
+                if (m_ConnectionPoint == null) {
+                    return;
+                }
+                foreach (_IKTDMobilePhoneEvents_SinkHelper helper in m_aEventSinkHelpers) {
+                    if (helper.m_OnMessageDelegate == value) {
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        m_aEventSinkHelpers.Remove(helper);
+                        return;
+                    }
+                }
+            }
+        }
+        public void Finalize() {
+            if (m_ConnectionPoint == null) {
+                return;
+            }
+            foreach (_IKTDMobilePhoneEvents_SinkHelper helper in m_aEventSinkHelpers) {
+                m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+            }
+            m_aEventSinkHelpers.Clear();
+        }
         public void Dispose() {
             Finalize();
             // Keeps the finalizer from running again after cleanup has already run here.
